@@ -1,0 +1,13 @@
+using Renrilio.LiftRight.Core.Dto;
+
+namespace Renrilio.LiftRight.Business.Interfaces
+{
+    /// <summary>
+    /// Converts a lift between English and metric units and returns a lift.
+    /// </summary>
+    public interface IUnitConverter
+    {
+        LiftDto ConvertEnglishToMetric(LiftDto passedliftItem);
+        LiftDto ConvertMetricToEnglish(LiftDto passedliftItem);
+    }
+}
