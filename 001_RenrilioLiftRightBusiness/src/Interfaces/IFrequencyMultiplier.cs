@@ -1,4 +1,4 @@
-using Renrilio.LiftRight.Core.Enums.Multiplier;
+using static Renrilio.LiftRight.Core.Enums.Multiplier;
 
 namespace Renrilio.LiftRight.Business.Interfaces
 {

@@ -1,5 +1,5 @@
-using Renrilio.LiftRight.Core.Enums.Coupling;
-using Renrilio.LiftRight.Core.Enums.Duration;
+using static Renrilio.LiftRight.Core.Enums.Coupling;
+using static Renrilio.LiftRight.Core.Enums.Duration;
 
 namespace Renrilio.LiftRight.Business.Interfaces
 {

@@ -57,23 +57,23 @@ namespace Renrilio.LiftRight.Business.Rules
                 context.AddFailure(SystemMessages.VerticalLimitWarning);
             }
 
-            // A missing duration is filled in as Sporadic on the passed lift itself, so the
+            // A missing duration is filled in as None on the passed lift itself, so the
             // caller's object changes and no rate limit applies.
-            if (lift.Duration == null) lift.Duration = new DurationDto { DurationEntry = Core.Enums.Duration.DurationOption.Sporadic };
+            if (lift.Duration == null) lift.Duration = new DurationDto { DurationEntry = Core.Enums.Duration.DurationOption.None };
             // Only the origin height picks the rate table. A lift at height 20 for one to two
             // hours at 11 lifts per minute warns (limit 10); at height 40 it does not (limit 12).
             if (lift.VerticalOrigin < 30d)
                 switch (lift.Duration.DurationEntry)
                 {
-                    case Core.Enums.Duration.DurationOption.Sporadic:
+                    case Core.Enums.Duration.DurationOption.None:
                         break;
-                    case Core.Enums.Duration.DurationOption.OneHourOrLess:
+                    case Core.Enums.Duration.DurationOption.Short:
                         if (lift.LiftsPerMinute > 12d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTwelveLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.OneToTwoHours:
+                    case Core.Enums.Duration.DurationOption.Medium:
                         if (lift.LiftsPerMinute > 10d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTenLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.TwoToEightOrMore:
+                    case Core.Enums.Duration.DurationOption.Long:
                         if (lift.LiftsPerMinute > 8d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanEightLimitWarning); break; }
                         break;
                     default:
@@ -85,19 +85,19 @@ namespace Renrilio.LiftRight.Business.Rules
             {
                 switch (lift.Duration.DurationEntry)
                 {
-                    case Core.Enums.Duration.DurationOption.OneHourOrLess:
+                    case Core.Enums.Duration.DurationOption.Short:
                         if (lift.LiftsPerMinute > 15d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanFifteenLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.OneToTwoHours:
+                    case Core.Enums.Duration.DurationOption.Medium:
                         if (lift.LiftsPerMinute > 12d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTwelveLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.TwoToEightOrMore:
+                    case Core.Enums.Duration.DurationOption.Long:
                         if (lift.LiftsPerMinute > 10d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTenLimitWarning); break; }
                         break;
                     default:
                         throw new ArgumentNullException();
-                    // Sporadic sets no rate limit at either height.
-                    case Core.Enums.Duration.DurationOption.Sporadic:
+                    // None sets no rate limit at either height.
+                    case Core.Enums.Duration.DurationOption.None:
                         break;
                 }
             }
@@ -119,19 +119,19 @@ namespace Renrilio.LiftRight.Business.Rules
                 context.AddFailure(SystemMessages.VerticalLimitWarning);
             }
 
-            if (lift.Duration == null) lift.Duration = new DurationDto { DurationEntry = Core.Enums.Duration.DurationOption.Sporadic };
+            if (lift.Duration == null) lift.Duration = new DurationDto { DurationEntry = Core.Enums.Duration.DurationOption.None };
             if (lift.VerticalOrigin < 75d)
                 switch (lift.Duration.DurationEntry)
                 {
-                    case Core.Enums.Duration.DurationOption.Sporadic:
+                    case Core.Enums.Duration.DurationOption.None:
                         break;
-                    case Core.Enums.Duration.DurationOption.OneHourOrLess:
+                    case Core.Enums.Duration.DurationOption.Short:
                         if (lift.LiftsPerMinute > 12d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTwelveLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.OneToTwoHours:
+                    case Core.Enums.Duration.DurationOption.Medium:
                         if (lift.LiftsPerMinute > 10d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTenLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.TwoToEightOrMore:
+                    case Core.Enums.Duration.DurationOption.Long:
                         if (lift.LiftsPerMinute > 8d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanEightLimitWarning); break; }
                         break;
                     default:
@@ -141,18 +141,18 @@ namespace Renrilio.LiftRight.Business.Rules
             {
                 switch (lift.Duration.DurationEntry)
                 {
-                    case Core.Enums.Duration.DurationOption.OneHourOrLess:
+                    case Core.Enums.Duration.DurationOption.Short:
                         if (lift.LiftsPerMinute > 15d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanFifteenLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.OneToTwoHours:
+                    case Core.Enums.Duration.DurationOption.Medium:
                         if (lift.LiftsPerMinute > 12d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTwelveLimitWarning); break; }
                         break;
-                    case Core.Enums.Duration.DurationOption.TwoToEightOrMore:
+                    case Core.Enums.Duration.DurationOption.Long:
                         if (lift.LiftsPerMinute > 10d) { context.AddFailure(SystemMessages.LiftsPerMinuteGreaterThanTenLimitWarning); break; }
                         break;
                     default:
                         throw new ArgumentNullException();
-                    case Core.Enums.Duration.DurationOption.Sporadic:
+                    case Core.Enums.Duration.DurationOption.None:
                         break;
                 }
             }

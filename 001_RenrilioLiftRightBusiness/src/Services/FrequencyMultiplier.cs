@@ -1,5 +1,5 @@
 using Renrilio.LiftRight.Business.Interfaces;
-using Renrilio.LiftRight.Core.Enums.Multiplier;
+using static Renrilio.LiftRight.Core.Enums.Multiplier;
 
 namespace Renrilio.LiftRight.Business.Services
 {
@@ -14,162 +14,162 @@ namespace Renrilio.LiftRight.Business.Services
 
             switch (multiplier)
             {
-                // One through ThirtyPlus form one descending series. It resets at Eighteen, where
-                // 0.95 follows 0.28, so there are two runs of values rather than one.
-                case MultiplierOption.One:
+                // Short10Th through Medium12 form one descending series. It resets at Medium10Th,
+                // where 0.95 follows 0.28, so there are two runs of values rather than one.
+                case MultiplierOption.Short10Th:
                     returnMultiplyValue = 1.00;
                     break;
-                case MultiplierOption.Two:
+                case MultiplierOption.ShortHalf:
                     returnMultiplyValue = 0.97;
                     break;
-                case MultiplierOption.Three:
+                case MultiplierOption.Short1:
                     returnMultiplyValue = 0.94;
                     break;
-                case MultiplierOption.Four:
+                case MultiplierOption.Short2:
                     returnMultiplyValue = 0.91;
                     break;
-                case MultiplierOption.Five:
+                case MultiplierOption.Short3:
                     returnMultiplyValue = 0.88;
                     break;
-                case MultiplierOption.Six:
+                case MultiplierOption.Short4:
                     returnMultiplyValue = 0.84;
                     break;
-                case MultiplierOption.Seven:
+                case MultiplierOption.Short5:
                     returnMultiplyValue = 0.80;
                     break;
-                case MultiplierOption.Eight:
+                case MultiplierOption.Short6:
                     returnMultiplyValue = 0.75;
                     break;
-                case MultiplierOption.Nine:
+                case MultiplierOption.Short7:
                     returnMultiplyValue = 0.70;
                     break;
-                case MultiplierOption.Ten:
+                case MultiplierOption.Short8:
                     returnMultiplyValue = 0.60;
                     break;
-                case MultiplierOption.Eleven:
+                case MultiplierOption.Short9:
                     returnMultiplyValue = 0.52;
                     break;
-                case MultiplierOption.Twelve:
+                case MultiplierOption.Short10:
                     returnMultiplyValue = 0.45;
                     break;
-                case MultiplierOption.Thirteen:
+                case MultiplierOption.Short11:
                     returnMultiplyValue = 0.41;
                     break;
-                case MultiplierOption.Fourteen:
+                case MultiplierOption.Short12:
                     returnMultiplyValue = 0.37;
                     break;
-                case MultiplierOption.Fifteen:
+                case MultiplierOption.Short13:
                     returnMultiplyValue = 0.34;
                     break;
-                case MultiplierOption.Sixteen:
+                case MultiplierOption.Short14:
                     returnMultiplyValue = 0.31;
                     break;
-                case MultiplierOption.Seventeen:
+                case MultiplierOption.Short15:
                     returnMultiplyValue = 0.28;
                     break;
-                case MultiplierOption.Eighteen:
+                case MultiplierOption.Medium10Th:
                     returnMultiplyValue = 0.95;
                     break;
-                case MultiplierOption.Nineteen:
+                case MultiplierOption.MediumHalf:
                     returnMultiplyValue = 0.92;
                     break;
-                case MultiplierOption.Twenty:
+                case MultiplierOption.Medium1:
                     returnMultiplyValue = 0.88;
                     break;
-                case MultiplierOption.TwentyOne:
+                case MultiplierOption.Medium2:
                     returnMultiplyValue = 0.84;
                     break;
-                case MultiplierOption.TwentyTwo:
+                case MultiplierOption.Medium3:
                     returnMultiplyValue = 0.79;
                     break;
-                case MultiplierOption.TwentyThree:
+                case MultiplierOption.Medium4:
                     returnMultiplyValue = 0.72;
                     break;
-                case MultiplierOption.TwentyFour:
+                case MultiplierOption.Medium5:
                     returnMultiplyValue = 0.60;
                     break;
-                case MultiplierOption.TwentyFive:
+                case MultiplierOption.Medium6:
                     returnMultiplyValue = 0.50;
                     break;
-                case MultiplierOption.TwentySix:
+                case MultiplierOption.Medium7:
                     returnMultiplyValue = 0.42;
                     break;
-                case MultiplierOption.TwentySeven:
+                case MultiplierOption.Medium8:
                     returnMultiplyValue = 0.35;
                     break;
-                case MultiplierOption.TwentyEight:
+                case MultiplierOption.Medium9:
                     returnMultiplyValue = 0.30;
                     break;
-                case MultiplierOption.TwentyNine:
+                case MultiplierOption.Medium10:
                     returnMultiplyValue = 0.26;
                     break;
-                case MultiplierOption.Thirty:
+                case MultiplierOption.Medium11:
                     returnMultiplyValue = 0.23;
                     break;
-                case MultiplierOption.ThirtyPlus:
+                case MultiplierOption.Medium12:
                     returnMultiplyValue = 0.21;
                     break;
-                // The "x" options form a further series. Onex to Threex and Sixteenx onward give
-                // 0, which makes both weight limits in NioshCalculation 0.
-                case MultiplierOption.Onex:
+                // Medium13 to Medium15 and Long11 onward give 0, which makes both weight limits in
+                // NioshCalculation 0.
+                case MultiplierOption.Medium13:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Twox:
+                case MultiplierOption.Medium14:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Threex:
+                case MultiplierOption.Medium15:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Fourx:
+                case MultiplierOption.Long10Th:
                     returnMultiplyValue = 0.85;
                     break;
-                case MultiplierOption.Fivex:
+                case MultiplierOption.LongHalf:
                     returnMultiplyValue = 0.81;
                     break;
-                case MultiplierOption.Sixx:
+                case MultiplierOption.Long1:
                     returnMultiplyValue = 0.75;
                     break;
-                case MultiplierOption.Sevenx:
+                case MultiplierOption.Long2:
                     returnMultiplyValue = 0.65;
                     break;
-                case MultiplierOption.Eightx:
+                case MultiplierOption.Long3:
                     returnMultiplyValue = 0.55;
                     break;
-                case MultiplierOption.Ninex:
+                case MultiplierOption.Long4:
                     returnMultiplyValue = 0.45;
                     break;
-                case MultiplierOption.Tenx:
+                case MultiplierOption.Long5:
                     returnMultiplyValue = 0.35;
                     break;
-                case MultiplierOption.Elevenx:
+                case MultiplierOption.Long6:
                     returnMultiplyValue = 0.27;
                     break;
-                case MultiplierOption.Twelvex:
+                case MultiplierOption.Long7:
                     returnMultiplyValue = 0.22;
                     break;
-                case MultiplierOption.Thirteenx:
+                case MultiplierOption.Long8:
                     returnMultiplyValue = 0.18;
                     break;
-                case MultiplierOption.Fourteenx:
+                case MultiplierOption.Long9:
                     returnMultiplyValue = 0.15;
                     break;
-                case MultiplierOption.Fifteenx:
+                case MultiplierOption.Long10:
                     returnMultiplyValue = 0.13;
                     break;
-                case MultiplierOption.Sixteenx:
+                case MultiplierOption.Long11:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Seventeenx:
+                case MultiplierOption.Long12:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Eighteenx:
+                case MultiplierOption.Long13:
                     returnMultiplyValue = 0.00;
                     break;
-                case MultiplierOption.Nineteenx:
+                case MultiplierOption.Long14:
                     returnMultiplyValue = 0.00;
                     break;
-                // Nanx also gives 0, the same as the default.
-                case MultiplierOption.Nanx:
+                // Long15 also gives 0, the same as the default.
+                case MultiplierOption.Long15:
                     returnMultiplyValue = 0.00;
                     break;
                 default:

@@ -64,9 +64,8 @@ namespace Renrilio.LiftRight.Business.Services
                 HorizontalDestination = _nioshMetric.HorizontalMeasurement(inputs.HorizontalDestination),
                 VerticalOrigin = _nioshMetric.VerticalMeasurement(inputs.VerticalOrigin),
                 VerticalDestination = _nioshMetric.VerticalMeasurement(inputs.VerticalDestination),
-                Distance = _nioshMetric.DistanceMeasurement(_nioshMetric.VerticalDistance(
-                    _nioshMetric.VerticalMeasurement(inputs.VerticalDestination),
-                    _nioshMetric.VerticalMeasurement(inputs.VerticalOrigin))),
+                Distance = _nioshMetric.DistanceMeasurement(
+                    _nioshMetric.VerticalDistance(inputs.VerticalOrigin, inputs.VerticalDestination)),
                 RotationOrigin = _nioshMetric.RotationMeasurement(inputs.RotationOrigin),
                 RotationDestination = _nioshMetric.RotationMeasurement(inputs.RotationDestination),
                 Frequency = _nioshMetric.FrequencyMeasurement(inputs.LiftsPerMinute, inputs.Duration.DurationEntry,

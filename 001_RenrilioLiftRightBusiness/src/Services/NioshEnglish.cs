@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Renrilio.LiftRight.Business.Interfaces;
-using Renrilio.LiftRight.Core.Enums.Coupling;
-using Renrilio.LiftRight.Core.Enums.Duration;
-using Renrilio.LiftRight.Core.Enums.Multiplier;
+using static Renrilio.LiftRight.Core.Enums.Coupling;
+using static Renrilio.LiftRight.Core.Enums.Duration;
+using static Renrilio.LiftRight.Core.Enums.Multiplier;
 
 namespace Renrilio.LiftRight.Business.Services
 {
@@ -75,7 +75,7 @@ namespace Renrilio.LiftRight.Business.Services
 
         /// <summary>
         /// Frequency is lifts per minute; whole values of 1 or more build an enum name such as
-        /// "Hour8" + "5", so fractional rates above 1 find no member.
+        /// "Short" + "5", so fractional rates above 1 find no member.
         /// </summary>
         public double FrequencyMeasurement(double frequency, DurationOption duration, double verticalMeasurement)
         {
@@ -83,8 +83,8 @@ namespace Renrilio.LiftRight.Business.Services
 
             switch (duration)
             {
-                //8 hours
-                case DurationOption.Hour8:
+                //under 1 hour
+                case DurationOption.Short:
                     // Low origins (below 30 inches) lose the multiplier two steps earlier than
                     // higher ones.
                     if (verticalMeasurement < 30 && frequency >= 13) return 0;
@@ -92,33 +92,33 @@ namespace Renrilio.LiftRight.Business.Services
                     // An unmatched name falls back to the enum's default member rather than
                     // throwing.
                     return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                      ? MultiplierOption.Hour8Point2
+                      ? MultiplierOption.Short10Th
                       : frequency < 1
-                        ? MultiplierOption.Hour8Point2to1
+                        ? MultiplierOption.ShortHalf
                         : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption result)
                         ? result
                         : default(MultiplierOption));
-                //2 hours
-                case DurationOption.Hour2:
+                //1 to 2 hours
+                case DurationOption.Medium:
                     if (frequency >= 13) return 0;
                     if (verticalMeasurement < 30 && frequency >= 11) return 0;
 
                     return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                      ? MultiplierOption.Hour2Point2
+                      ? MultiplierOption.Medium10Th
                       : frequency < 1
-                        ? MultiplierOption.Hour2Point2to1
+                        ? MultiplierOption.MediumHalf
                         : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption resultTwo)
                         ? resultTwo
                         : default(MultiplierOption));
-                //1 hour
-                case DurationOption.Hour1:
+                //2 to 8 hours
+                case DurationOption.Long:
                     if (frequency >= 11) return 0;
                     if (verticalMeasurement < 30 && frequency >= 9) return 0;
 
                     return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                      ? MultiplierOption.Hour1Point2
+                      ? MultiplierOption.Long10Th
                       : frequency < 1
-                        ? MultiplierOption.Hour1Point2to1
+                        ? MultiplierOption.LongHalf
                         : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption resultThree)
                         ? resultThree
                         : default(MultiplierOption));

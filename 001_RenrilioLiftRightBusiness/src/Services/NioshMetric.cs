@@ -1,8 +1,8 @@
 using System;
 using Renrilio.LiftRight.Business.Interfaces;
-using Renrilio.LiftRight.Core.Enums.Coupling;
-using Renrilio.LiftRight.Core.Enums.Duration;
-using Renrilio.LiftRight.Core.Enums.Multiplier;
+using static Renrilio.LiftRight.Core.Enums.Coupling;
+using static Renrilio.LiftRight.Core.Enums.Duration;
+using static Renrilio.LiftRight.Core.Enums.Multiplier;
 
 namespace Renrilio.LiftRight.Business.Services
 {
@@ -77,38 +77,38 @@ namespace Renrilio.LiftRight.Business.Services
 
             switch (durationOption)
             {
-                //8 hours
-                case DurationOption.Hour8:
+                //under 1 hour
+                case DurationOption.Short:
                     // Below 75 cm the cut-off drops from above 15 to 13 or more lifts per minute.
                     if (verticalMeasurement < 75 && frequency >= 13) return 0;
 
                     return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                      ? MultiplierOption.Hour8Point2
+                      ? MultiplierOption.Short10Th
                       : frequency < 1
-                        ? MultiplierOption.Hour8Point2to1
+                        ? MultiplierOption.ShortHalf
                         : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
-                //2 hours
-                case DurationOption.Hour2:
+                //1 to 2 hours
+                case DurationOption.Medium:
                     {
                         if (frequency >= 13) return 0;
                         if (verticalMeasurement < 75 && frequency >= 11) return 0;
 
                         return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                          ? MultiplierOption.Hour2Point2
+                          ? MultiplierOption.Medium10Th
                           : frequency < 1
-                            ? MultiplierOption.Hour2Point2to1
+                            ? MultiplierOption.MediumHalf
                             : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
                     }
-                //1 hour
-                case DurationOption.Hour1:
+                //2 to 8 hours
+                case DurationOption.Long:
                     {
                         if (frequency >= 11) return 0;
                         if (verticalMeasurement < 75 && frequency >= 9) return 0;
 
                         return _frequencyMultiplier.MultiplierDetermine(frequency <= .2
-                          ? MultiplierOption.Hour1Point2
+                          ? MultiplierOption.Long10Th
                           : frequency < 1
-                            ? MultiplierOption.Hour1Point2to1
+                            ? MultiplierOption.LongHalf
                             : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
                     }
                 default:

@@ -54,12 +54,16 @@ namespace Renrilio.LiftRight.Business.Utility
                 throw new ArgumentNullException(nameof(originalLift));
             }
 
+            var notesStored = originalLift.Notes != null;
+            var photoStored = originalLift.Photo != null;
             // Mapping onto the stored entity keeps any fields the DTO does not carry.
             originalLift = _mapper.Map(liftItem, originalLift);
-            // Coupling and Duration share the lift's Id. The mapping may overwrite them, so they
-            // are reset here before saving.
+            // Coupling, Duration and stored Notes and Photo share the lift's Id. The mapping may
+            // overwrite them, so they are reset here before saving.
             originalLift.Coupling.Id = liftItem.Id;
             originalLift.Duration.Id = liftItem.Id;
+            if (notesStored && originalLift.Notes != null) originalLift.Notes.Id = liftItem.Id;
+            if (photoStored && originalLift.Photo != null) originalLift.Photo.Id = liftItem.Id;
             await _liftService.Update(originalLift);
         }
     }

@@ -37,6 +37,9 @@ namespace Renrilio.LiftRight.Repository.Repositories
                 throw new Exception();
             }
 
+            // Entries left tracked by earlier adds and updates on this shared context would
+            // collide with the loaded lift.
+            DetachAllEntities();
             _entities.Remove(lift);
             return await _context.SaveChangesAsync() > 0;
         }
