@@ -4,7 +4,9 @@ using System.Reflection;
 using AutoMapper;
 using CommonServiceLocator;
 using Renrilio.LiftRight.Configuration;
+using Renrilio.LiftRight.Mobile.Services;
 using Renrilio.LiftRight.Mobile.Utility;
+using Renrilio.LiftRight.Mobile.Views;
 using Renrilio.LiftRight.Repository.Context;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
@@ -60,6 +62,18 @@ namespace Renrilio.LiftRight.Mobile
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
 
             MainPage = new AppShell();
+        }
+
+        /// <summary>
+        /// Runs when the activity starts, after the head has mapped the legacy preferences; until
+        /// the EULA is accepted on its page, that page is shown over the app.
+        /// </summary>
+        protected override void OnStart()
+        {
+            if (!ServiceLocator.Current.GetInstance<SavedPreferences>().GetEulaAcceptedPreferenceValue())
+            {
+                MainPage.Navigation.PushModalAsync(new EulaPage());
+            }
         }
 
         /// <summary>

@@ -5,14 +5,12 @@ using Renrilio.LiftRight.Core.Enums;
 using Renrilio.LiftRight.Core.Models;
 using Renrilio.LiftRight.Mobile.Services;
 using Renrilio.LiftRight.Mobile.Views;
-using Renrilio.LiftRight.Mobile.Views.Commands;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Renrilio.LiftRight.Mobile
 {
-	[XamlFilePath("AppShell.xaml")]
 	public partial class AppShell : Shell
 	{
 		private SavedPreferences _savedPreferences;
@@ -25,7 +23,6 @@ namespace Renrilio.LiftRight.Mobile
 			// Runs on every launch, but the converter only runs while the stored flag is false. A
 			// failed Convert leaves it false, so the conversion is retried on the next start.
 			ValidateDatabaseConversion();
-			Routing.RegisterRoute("LiftsPage", typeof(LiftsPage));
 			LiftsPage.ContentTemplate = new DataTemplate(typeof(LiftsPage));
 
 			// forcing HomeView content only when creating the app,not every time we navigate with shell
@@ -38,7 +35,6 @@ namespace Renrilio.LiftRight.Mobile
 			}
 			else
 			{
-				Routing.RegisterRoute("NewLiftPage", typeof(NewLiftPage));
 				HomeView.ContentTemplate = new DataTemplate(typeof(NewLiftPage));
 			}
 
@@ -50,7 +46,11 @@ namespace Renrilio.LiftRight.Mobile
 			ResourceDictionary mergedDictionaries = Application.Current.Resources;
 			var fileName = Device.Idiom == TargetIdiom.Tablet ? "Views/Styles/TabletLiftRightStyles.xaml" : "Views/Styles/PhoneLiftRightStyles.xaml";
 
-			mergedDictionaries.Source = new System.Uri(fileName, System.UriKind.Relative);
+			// Source can only be set from XAML, so the idiom's dictionary is loaded and merged last,
+			// where its styles win.
+			var idiomDictionary = new ResourceDictionary();
+			idiomDictionary.SetAndLoadSource(new System.Uri(fileName, System.UriKind.Relative), fileName, typeof(AppShell).Assembly, null);
+			mergedDictionaries.MergedDictionaries.Add(idiomDictionary);
 			Application.Current.Resources = mergedDictionaries;
 		}
 

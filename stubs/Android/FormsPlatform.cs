@@ -51,6 +51,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public static void Init(global::Android.Content.Context activity, global::Android.OS.Bundle bundle)
         {
+            // DependencyService finds the XAML resources loader in the loaded assemblies.
+            Assembly.Load("Xamarin.Forms.Xaml");
             SynchronizationContext.SetSynchronizationContext(global::Android.DeviceStandIn.MainThread);
             XForms.Device.PlatformServices = new PlatformServices();
             XForms.Device.SetIdiom(global::Android.DeviceStandIn.Tablet ? XForms.TargetIdiom.Tablet : XForms.TargetIdiom.Phone);

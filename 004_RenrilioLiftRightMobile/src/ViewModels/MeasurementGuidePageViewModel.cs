@@ -1,11 +1,8 @@
 using System;
 using Xamarin.Forms;
 using System.Resources;
-using Renrilio.LiftRight.Mobile.Models;
 using Renrilio.LiftRight.Business.Interfaces;
 using AutoMapper;
-using Renrilio.LiftRight.Core.Enum;
-using Renrilio.LiftRight.Mobile.Resx;
 using Microsoft.EntityFrameworkCore;
 using Renrilio.LiftRight.Mobile.Views.MeasurementGuide;
 

@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
 using Renrilio.LiftRight.Core.Dto;
-using Renrilio.LiftRight.Core.Helpers;
 using Renrilio.LiftRight.Core.Resources;
 using Renrilio.LiftRight.Mobile.Services;
 using Renrilio.LiftRight.Mobile.ViewModels;
 using Xamarin.Forms;
-using Renrilio.LiftRight.Mobile.Helpers;
 using CommonServiceLocator;
 using Xamarin.Forms.Xaml;
 
