@@ -58,7 +58,7 @@ namespace Android.Content
             map.Add(value is string s
                 ? new XElement("string", new XAttribute("name", key), s)
                 : new XElement(value is bool ? "boolean" : "long", new XAttribute("name", key), new XAttribute("value", value.ToString().ToLowerInvariant())));
-            new XDocument(new XDeclaration("1.0", "utf-8", "yes"), map).Save(_path);
+            File.WriteAllText(_path, "<?xml version='1.0' encoding='utf-8' standalone='yes' ?>\n" + map);
         }
     }
 

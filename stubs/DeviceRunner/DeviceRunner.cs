@@ -198,7 +198,7 @@ namespace Android
                 case ListView list:
                     var index = 0;
                     foreach (var item in (IEnumerable)list.ItemsSource ?? new object[0])
-                        text.AppendLine($"item {++index}: " + string.Join(" | ", Visible(Cell(list, item)).Select(TextOf).Where(t => !string.IsNullOrEmpty(t))));
+                        text.AppendLine($"item {++index}: " + string.Join(" | ", Cell(list, item).Select(TextOf).Where(t => !string.IsNullOrEmpty(t))));
                     break;
             }
         }
@@ -215,12 +215,13 @@ namespace Android
             return view.GestureRecognizers.Concat(spans).OfType<TapGestureRecognizer>();
         }
 
-        private static View Cell(ListView list, object item)
+        /// <summary>The views of an item's cell, the cell's own view first.</summary>
+        private static IEnumerable<Element> Cell(ListView list, object item)
         {
             var cell = (ViewCell)list.ItemTemplate.CreateContent();
             cell.Parent = list;
             cell.BindingContext = item;
-            return cell.View;
+            return Visible(cell);
         }
 
         private List<Entry> Entries()
@@ -256,7 +257,7 @@ namespace Android
                     break;
                 case "hold":
                     var list = Visible(CurrentPage).OfType<ListView>().First();
-                    var item = ((IEnumerable)list.ItemsSource).Cast<object>().First(i => rest.StartsWith(TextOf(Visible(Cell(list, i)).First(e => TextOf(e) != null)) + " "));
+                    var item = ((IEnumerable)list.ItemsSource).Cast<object>().First(i => rest.StartsWith(TextOf(Cell(list, i).First(e => TextOf(e) != null)) + " "));
                     var cell = (ViewCell)list.ItemTemplate.CreateContent();
                     cell.BindingContext = item;
                     ((IMenuItemController)cell.ContextActions.First(a => rest.EndsWith(" " + a.Text))).Activate();
@@ -292,7 +293,7 @@ namespace Android
         {
             foreach (var list in Visible(CurrentPage).OfType<ListView>())
             {
-                var item = ((IEnumerable)list.ItemsSource ?? new object[0]).Cast<object>().FirstOrDefault(i => Visible(Cell(list, i)).Any(e => TextOf(e) == target));
+                var item = ((IEnumerable)list.ItemsSource ?? new object[0]).Cast<object>().FirstOrDefault(i => Cell(list, i).Any(e => TextOf(e) == target));
                 if (item != null)
                 {
                     list.SelectedItem = item;
@@ -307,6 +308,9 @@ namespace Android
                     break;
                 case ToolbarItem item:
                     ((IMenuItemController)item).Activate();
+                    break;
+                case Switch toggle:
+                    toggle.IsToggled = !toggle.IsToggled;
                     break;
                 case View view:
                     foreach (var tap in Tappable(view).ToList())
