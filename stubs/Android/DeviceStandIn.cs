@@ -43,11 +43,20 @@ namespace Android
 
         public static void Post(Action action) => MainThread.Post(_ => action(), null);
 
-        /// <summary>Runs what is queued for the main thread until it has stayed empty for a moment.</summary>
+        /// <summary>
+        /// Runs what is queued for the main thread until it has stayed empty for a moment in which
+        /// the thread pool finished no work either.
+        /// </summary>
         public static void Pump()
         {
-            while (Queue.TryTake(out var item, 50))
-                item.Item1(item.Item2);
+            while (true)
+            {
+                var completed = ThreadPool.CompletedWorkItemCount;
+                if (Queue.TryTake(out var item, 50))
+                    item.Item1(item.Item2);
+                else if (completed == ThreadPool.CompletedWorkItemCount && ThreadPool.PendingWorkItemCount == 0)
+                    return;
+            }
         }
 
         private class MainThreadContext : SynchronizationContext

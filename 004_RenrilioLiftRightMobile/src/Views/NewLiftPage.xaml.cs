@@ -13,11 +13,23 @@ namespace Renrilio.LiftRight.Mobile.Views
         public NewLiftViewModel ViewModel { get; }
 
         /// <summary>
-        /// -1 starts a new lift; a saved lift's id loads it, titled with its name.
+        /// -1 starts a new lift; a saved lift's id loads it, titled with its name. Shell hands the
+        /// id again whenever Home's pages change, and keeps the pages pushed over Home when
+        /// another page switches to it, so only an id from another page counts, and those pages
+        /// are closed first.
         /// </summary>
         public string PassedInId
         {
-            set => _ = ViewModel.LoadLiftAsync(int.Parse(value));
+            set
+            {
+                if (value == null || Shell.Current.CurrentState.Location.OriginalString.StartsWith("//NewLiftPage"))
+                {
+                    return;
+                }
+
+                Navigation.PopToRootAsync(false);
+                _ = ViewModel.LoadLiftAsync(int.Parse(value));
+            }
         }
 
         public NewLiftPage()

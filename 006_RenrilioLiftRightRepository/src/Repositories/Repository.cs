@@ -83,6 +83,9 @@ namespace Renrilio.LiftRight.Repository.Repositories
                     throw new ArgumentNullException(nameof(entity));
                 }
 
+                // Entries left tracked by earlier saves on this shared context would collide with
+                // an entity of the same key.
+                _context.ChangeTracker.Clear();
                 _entities.Update(entity);
                 return await _context.SaveChangesAsync() > 0;
             }
