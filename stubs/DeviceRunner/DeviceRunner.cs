@@ -64,7 +64,7 @@ namespace Android
             Activity = new MainActivity();
             Activity.PerformCreate(null);
             Activity.PerformStart();
-            DeviceStandIn.Pump();
+            Render();
         }
 
         private static Shell Shell => (Shell)Application.Current.MainPage;
@@ -82,7 +82,6 @@ namespace Android
         public string Screen()
         {
             var page = CurrentPage;
-            page.IsPlatformEnabled = true;
             var text = new StringBuilder();
             text.AppendLine($"== {TitleOf(page)} ==");
             foreach (var item in page.ToolbarItems)
@@ -285,6 +284,14 @@ namespace Android
                     throw new ArgumentException(Help);
             }
 
+            Render();
+        }
+
+        /// <summary>The screen shows the current page, which then has the platform behind it.</summary>
+        private void Render()
+        {
+            DeviceStandIn.Pump();
+            CurrentPage.IsPlatformEnabled = true;
             DeviceStandIn.Pump();
         }
 
