@@ -59,7 +59,6 @@ namespace Android.OS
 
     public static class Build
     {
-        public const string Model = "Device stand-in";
     }
 }
 
@@ -69,9 +68,9 @@ namespace Android.Views
 
     public class Window
     {
-        public SoftInput SoftInputMode { get; private set; }
-
-        public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
+        public void SetSoftInputMode(SoftInput mode)
+        {
+        }
     }
 }
 

@@ -28,7 +28,6 @@ namespace Android.Content
 
     public interface ISharedPreferences
     {
-        bool Contains(string key);
         bool GetBoolean(string key, bool defValue);
         string GetString(string key, string defValue);
         void Put(string key, object value);
@@ -44,8 +43,6 @@ namespace Android.Content
         private XElement Load() => File.Exists(_path) ? XDocument.Load(_path).Root : new XElement("map");
 
         private XElement Find(string key) => Load().Elements().FirstOrDefault(e => (string)e.Attribute("name") == key);
-
-        public bool Contains(string key) => Find(key) != null;
 
         public bool GetBoolean(string key, bool defValue) => Find(key) is XElement e ? (bool)e.Attribute("value") : defValue;
 

@@ -26,10 +26,10 @@ namespace Android
             }
         }
 
-        public static bool Tablet { get; set; } = Environment.GetEnvironmentVariable("LIFTRIGHT_IDIOM") == "tablet";
+        public static bool Tablet { get; set; }
 
         /// <summary>Null: the machine's own network state; false: a device without network.</summary>
-        public static bool? Online { get; set; } = Environment.GetEnvironmentVariable("LIFTRIGHT_NETWORK") == "none" ? false : (bool?)null;
+        public static bool? Online { get; set; }
 
         /// <summary>The image file the camera or the gallery returns next; null: the user cancels.</summary>
         public static string CameraImage { get; set; }

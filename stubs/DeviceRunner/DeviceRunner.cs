@@ -22,8 +22,6 @@ namespace Android
         private readonly List<object> _dialogs = new List<object>();
         private View _flyoutHeader;
 
-        public MainActivity Activity { get; private set; }
-
         public static void Main(string[] args)
         {
             for (var i = 0; i < args.Length; i++)
@@ -61,9 +59,9 @@ namespace Android
             _ = DeviceStandIn.Root;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => _dialogs.Add(args));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, args) => _dialogs.Add(args));
-            Activity = new MainActivity();
-            Activity.PerformCreate(null);
-            Activity.PerformStart();
+            var activity = new MainActivity();
+            activity.PerformCreate(null);
+            activity.PerformStart();
             Render();
         }
 
@@ -271,8 +269,9 @@ namespace Android
                     else ((ActionSheetArguments)dialog).SetResult(rest);
                     break;
                 case "back":
-                    if (Shell.Navigation.ModalStack.Count > 0) Shell.Navigation.PopModalAsync();
-                    else Shell.Navigation.PopAsync();
+                    // As Android's back key: the top page first; a modal page that does not handle it is popped.
+                    var top = Shell.Navigation.ModalStack.LastOrDefault() ?? Shell;
+                    if (!top.SendBackButtonPressed() && top != Shell) Shell.Navigation.PopModalAsync();
                     break;
                 case "camera":
                     DeviceStandIn.CameraImage = Path.GetFullPath(rest);

@@ -79,9 +79,7 @@ namespace Xamarin.Essentials
 
     public static class Launcher
     {
-        public static Task OpenAsync(Uri uri) => OpenAsync(uri.ToString());
-
-        public static Task OpenAsync(string uri)
+        public static Task OpenAsync(Uri uri)
         {
             DeviceStandIn.Out.WriteLine("Launcher opens " + uri);
             return Task.CompletedTask;

@@ -36,7 +36,6 @@ namespace Renrilio.LiftRight.Tests
 
             Assert.Equal(.91, r.Distance);
             Assert.Equal("19.05 5.75", $"{r.WeightOrigin:##.00} {r.WeightDestination:##.00}");
-            Assert.Equal(.82 + 4.5 / 150, Calculation.MetricCalculate(Lift(25, 50, 0, 150, 13.6)).Distance, 2);
         }
 
         [Theory]

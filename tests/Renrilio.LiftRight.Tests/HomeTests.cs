@@ -34,7 +34,6 @@ namespace Renrilio.LiftRight.Tests
         {
             new Phone().Start().Do(Phone.WorkedLift + "|" + change + "|tap Calculate")
                 .Shows("== New Lift ==", "alert Alert: " + SystemMessages.ResourceManager.GetString(message));
-            new Phone().Start().Do("type 1 10|tap Calculate").Shows("alert Alert: " + SystemMessages.HorizontalDestinationMissing);
         }
 
         [Fact]

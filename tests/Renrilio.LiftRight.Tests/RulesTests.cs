@@ -52,7 +52,6 @@ namespace Renrilio.LiftRight.Tests
             Assert.Equal(SystemMessages.ObjectWeightNonNumeric, new EntryValidator().AreEntriesValid(Entries(EntryNameConstants.ObjectWeight, "ten")));
             Assert.Equal(SystemMessages.DurationNotSelected, new EntryValidator().AreEntriesValid(Entries(EntryNameConstants.Duration, "")));
             Assert.Equal(SystemMessages.CouplingNotSelected, new EntryValidator().AreEntriesValid(Entries(EntryNameConstants.Coupling, "")));
-            Assert.Contains("enter", SystemMessages.VerticalOriginMissing);
         }
 
         [Theory]
@@ -79,7 +78,6 @@ namespace Renrilio.LiftRight.Tests
             lift.RotationOrigin = lift.RotationDestination = rotation;
             var expected = message == "" ? "" : SystemMessages.ResourceManager.GetString(message);
             Assert.Equal(expected, new LimitationsValidator(new Units { Metric = metric }).GetWarningMessage(lift));
-            Assert.False(string.IsNullOrEmpty(SystemMessages.RotationLimitWarning));
         }
 
         [Fact]

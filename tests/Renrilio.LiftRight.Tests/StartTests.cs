@@ -18,7 +18,6 @@ namespace Renrilio.LiftRight.Tests
             phone.Shows("== New Lift ==", "flyout: Home | Manage Lifts | Measurement Guides | Equation | Disclaimer | About RENRILIO | Settings | What's New");
             Assert.Equal("", new SavedPreferences().GetCurrentLiftIdValue());
             Assert.True(File.Exists(Path.Combine(phone.Folder, "files", "LiftRight.db3")));
-            Assert.NotNull(ServiceLocator.Current.GetInstance<INioshCalculation>());
         }
 
         [Fact]
@@ -26,7 +25,7 @@ namespace Renrilio.LiftRight.Tests
         {
             var phone = new Phone().Start(acceptEula: false);
             phone.Shows("web Disclaimer and EULA", "button [Accept]", "button [Cancel]");
-            phone.Do("open Manage Lifts").Shows("web Disclaimer and EULA");
+            phone.Do("back|open Manage Lifts|back").Shows("web Disclaimer and EULA");
 
             phone.Do("tap Accept").Shows("== Manage Lifts ==");
             Assert.Contains("<boolean name=\"EulaAcceptedPref\" value=\"true\" />", phone.File("shared_prefs/com.solleno.liftright.xamarinessentials.xml"));

@@ -288,7 +288,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
 
         /// <summary>
         /// Loads a stored lift into the form, converted when it was saved in the other units; an
-        /// id of -1 or less starts a new lift.
+        /// id of 0 or less starts a new lift.
         /// </summary>
         public async Task LoadLiftAsync(int liftId)
         {

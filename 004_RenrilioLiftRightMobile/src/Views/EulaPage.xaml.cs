@@ -216,6 +216,9 @@ namespace Renrilio.LiftRight.Mobile.Views
             System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
 
+        /// <summary>The back key leaves this page where it is.</summary>
+        protected override bool OnBackButtonPressed() => true;
+
         /// <summary>
         /// async void is the form event handlers require; any exception after the await is raised
         /// on the UI thread and is not returned to a caller, because there is no Task to observe.
