@@ -45,6 +45,7 @@ namespace Renrilio.LiftRight.Tests
         [InlineData(DurationOption.Short, .1, 40, 1)]
         [InlineData(DurationOption.Short, .5, 40, .97)]
         [InlineData(DurationOption.Medium, 10, 20, .26)]
+        [InlineData(DurationOption.Medium, 2.5, 40, .84)]
         [InlineData(DurationOption.Medium, 11, 20, 0)]
         [InlineData(DurationOption.Medium, 12, 40, .21)]
         [InlineData(DurationOption.Medium, 13, 40, 0)]

@@ -15,11 +15,14 @@ namespace Renrilio.LiftRight.Business.Rules
     {
         readonly ISavedPreferences _savedPreferences;
 
-        public LimitationsValidator(ISavedPreferences savedPreferences) => _savedPreferences = savedPreferences;
+        public LimitationsValidator(ISavedPreferences savedPreferences)
+        {
+            _savedPreferences = savedPreferences;
+            SetupRulesForWarnings();
+        }
 
         /// <summary>
-        /// Adds a rule to the validator on each call, so calling this more than once on one
-        /// instance registers the same checks again.
+        /// Adds the warning rule to the validator; the constructor calls it once.
         /// </summary>
         void SetupRulesForWarnings()
         {
@@ -161,9 +164,6 @@ namespace Renrilio.LiftRight.Business.Rules
         public string GetWarningMessage(LiftDto lift)
         {
             if (lift == null) throw new ArgumentNullException(nameof(lift));
-            // Rules are registered here, just before validation, rather than in the constructor,
-            // which keeps the unit preference out of construction.
-            SetupRulesForWarnings();
             return Warning(lift);
         }
     }

@@ -54,18 +54,15 @@ namespace Renrilio.LiftRight.Business.Services
                     var result = txtInput.Text;
                     // The result is set before the page is popped, so an awaiting caller may
                     // resume while the modal is still showing.
-                    tcs.SetResult(result);
-                    await navigation.PopModalAsync();
+                    if (tcs.TrySetResult(result)) await navigation.PopModalAsync();
                 };
 
-            // This variable holds the "Cancel" button. It pops the page first and then completes
-            // the task with null.
+            // This variable holds the "Cancel" button. It completes the task with null and then pops
+            // the page; a second click finds the task completed and does neither.
             var okButton = new Button { Text = "Cancel", WidthRequest = 100, HeightRequest = 44 };
             okButton.Clicked += async (s, e) =>
                 {
-                    await navigation.PopModalAsync();
-                    // A second click before this runs would call SetResult twice and throw.
-                    tcs.SetResult(null);
+                    if (tcs.TrySetResult(null)) await navigation.PopModalAsync();
                 };
 
             var buttonsLayout = new StackLayout

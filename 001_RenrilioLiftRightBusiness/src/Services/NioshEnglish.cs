@@ -74,8 +74,8 @@ namespace Renrilio.LiftRight.Business.Services
 
 
         /// <summary>
-        /// Frequency is lifts per minute; whole values of 1 or more build an enum name such as
-        /// "Short" + "5", so fractional rates above 1 find no member.
+        /// Frequency is lifts per minute; values of 1 or more are rounded down to a whole number to
+        /// build an enum name such as "Short" + "5", so 5.5 lifts per minute uses the row for 5.
         /// </summary>
         public double FrequencyMeasurement(double frequency, DurationOption duration, double verticalMeasurement)
         {
@@ -95,7 +95,7 @@ namespace Renrilio.LiftRight.Business.Services
                       ? MultiplierOption.Short10Th
                       : frequency < 1
                         ? MultiplierOption.ShortHalf
-                        : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption result)
+                        : Enum.TryParse(duration.ToString() + Math.Floor(frequency), out MultiplierOption result)
                         ? result
                         : default(MultiplierOption));
                 //1 to 2 hours
@@ -107,7 +107,7 @@ namespace Renrilio.LiftRight.Business.Services
                       ? MultiplierOption.Medium10Th
                       : frequency < 1
                         ? MultiplierOption.MediumHalf
-                        : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption resultTwo)
+                        : Enum.TryParse(duration.ToString() + Math.Floor(frequency), out MultiplierOption resultTwo)
                         ? resultTwo
                         : default(MultiplierOption));
                 //2 to 8 hours
@@ -119,7 +119,7 @@ namespace Renrilio.LiftRight.Business.Services
                       ? MultiplierOption.Long10Th
                       : frequency < 1
                         ? MultiplierOption.LongHalf
-                        : Enum.TryParse(duration.ToString() + frequency, out MultiplierOption resultThree)
+                        : Enum.TryParse(duration.ToString() + Math.Floor(frequency), out MultiplierOption resultThree)
                         ? resultThree
                         : default(MultiplierOption));
                 default:

@@ -68,8 +68,8 @@ namespace Renrilio.LiftRight.Business.Services
 
 
         /// <summary>
-        /// Uses Enum.Parse, so a whole rate of 1 or more with no matching member throws instead of
-        /// falling back as the English version does.
+        /// Rates of 1 or more are rounded down to a whole number, such as 2.5 to "Short" + "2", to
+        /// name the multiplier; Enum.Parse is used rather than the English version's fallback.
         /// </summary>
         public double FrequencyMeasurement(double frequency, DurationOption durationOption, double verticalMeasurement)
         {
@@ -86,7 +86,7 @@ namespace Renrilio.LiftRight.Business.Services
                       ? MultiplierOption.Short10Th
                       : frequency < 1
                         ? MultiplierOption.ShortHalf
-                        : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
+                        : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + Math.Floor(frequency)));
                 //1 to 2 hours
                 case DurationOption.Medium:
                     {
@@ -97,7 +97,7 @@ namespace Renrilio.LiftRight.Business.Services
                           ? MultiplierOption.Medium10Th
                           : frequency < 1
                             ? MultiplierOption.MediumHalf
-                            : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
+                            : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + Math.Floor(frequency)));
                     }
                 //2 to 8 hours
                 case DurationOption.Long:
@@ -109,7 +109,7 @@ namespace Renrilio.LiftRight.Business.Services
                           ? MultiplierOption.Long10Th
                           : frequency < 1
                             ? MultiplierOption.LongHalf
-                            : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + frequency));
+                            : (MultiplierOption)Enum.Parse(typeof(MultiplierOption), durationOption.ToString() + Math.Floor(frequency)));
                     }
                 default:
                     return 0;
