@@ -89,6 +89,10 @@ namespace Renrilio.LiftRight.Tests
             phone.Do("camera " + image + "|answer Camera").Shows("image (photo)").Do("tap Save|type 1 Boxes|tap Ok|answer ok");
             Assert.Equal("camera image", System.Text.Encoding.UTF8.GetString(StoredLift().Photo.Bytes));
             Assert.True(File.Exists(Path.Combine(phone.Folder, "DCIM", Path.GetFileName(image))));
+
+            var saved = (Xamarin.Forms.StreamImageSource)((Mobile.ViewModels.LiftResultsViewModel)phone.Do("open Manage Lifts|tap Boxes|tap Calculate").Runner.CurrentPage.BindingContext).LiftPhoto;
+            foreach (var read in new[] { 1, 2 })
+                Assert.Equal("camera image", new StreamReader(saved.Stream(default).Result).ReadToEnd());
         }
 
         [Fact]
@@ -113,6 +117,9 @@ namespace Renrilio.LiftRight.Tests
 
             phone.Do(Phone.WorkedLift + "|tap Calculate|tap Add a new lift|answer No").Shows("== New Lift ==", "entry 8 ObjectWeightEntryText: \"\"");
             Assert.Single(ServiceLocator.Current.GetInstance<ILiftService>().GetAll().Result);
+
+            phone.Do(Phone.WorkedLift + "|tap Add a new lift|answer Yes|tap Cancel").Shows("entry 1 HorizontalOriginEntryText: \"10\"")
+                .Do("tap Calculate|tap Add a new lift|answer Yes|tap Cancel|answer ok").Shows("label \"42.23\"");
         }
     }
 }

@@ -65,6 +65,7 @@ namespace Renrilio.LiftRight.Tests
                     PhotoURL = "content://com.solleno.liftrightprovider/images/old.jpg" });
                 legacy.Insert(new Core.Models.LegacyLift { LiftId = "Old crates", Duration = "longD", Coupling = "poor", Date = "1600000000000", HorizontalOriginEnglish = 12,
                     HorizontalDestinationEnglish = 15, VerticalOriginEnglish = 20, VerticalDestinationEnglish = 40, LiftsPerMinute = 1, ObjectWeightEnglish = 20 });
+                legacy.Insert(new Core.Models.LegacyLift { LiftId = "Old bins", Date = "" });
             }
             return phone;
         }
@@ -89,14 +90,14 @@ namespace Renrilio.LiftRight.Tests
         {
             var phone = WithLegacyApp().Start(acceptEula: false);
 
-            phone.Do("open Manage Lifts").Shows("item 1: Old boxes | " + new System.DateTime(1970, 1, 2).ToShortDateString(), "item 2: Old crates");
+            phone.Do("open Manage Lifts").Shows("item 1: Old boxes | " + new System.DateTime(1970, 1, 2).ToShortDateString(), "item 2: Old crates", "item 3: Old bins");
             var lifts = ServiceLocator.Current.GetInstance<ILiftService>().GetAll().Result.ToList();
             var stored = ServiceLocator.Current.GetInstance<ILiftService>().GetById(lifts[0].Id).Result;
             Assert.Equal(("Short", "Fair", 30d, false, "old note", "old photo"), (stored.Duration.DurationType, stored.Coupling.CouplingType, stored.ObjectWeight,
                 stored.IsMetric, stored.Notes.Note, System.Text.Encoding.UTF8.GetString(stored.Photo.Bytes)));
 
-            new Phone(folder: phone.Folder).Start(acceptEula: false).Do("open Manage Lifts").Shows("item 2: Old crates");
-            Assert.DoesNotContain("item 3", new Phone(folder: phone.Folder).Start(acceptEula: false).Do("open Manage Lifts").Screen);
+            new Phone(folder: phone.Folder).Start(acceptEula: false).Do("open Manage Lifts").Shows("item 3: Old bins");
+            Assert.DoesNotContain("item 4", new Phone(folder: phone.Folder).Start(acceptEula: false).Do("open Manage Lifts").Screen);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace Renrilio.LiftRight.Tests
             tablet.Do("tap Notes|type NotesEntry on the top shelf|tap Save|type 1 Shelf|tap Ok|answer ok").Shows("== Shelf ==")
                 .Do("tap Add a new lift").Shows("entry 1 Enter the origin horizontal height measurement.: \"\"");
             Assert.DoesNotContain("label \"42.23\"", tablet.Screen);
+            tablet.Do("tap Risk Information").Shows("alert Risk Level Information: " + Core.Resources.SystemMessages.VeryLowRiskWarning).Do("answer Ok");
             var stored = ServiceLocator.Current.GetInstance<ILiftService>().GetAll().Result.Single();
             Assert.Equal(("Shelf", 40d, "on the top shelf"), (stored.Name, stored.ObjectWeight, ServiceLocator.Current.GetInstance<ILiftService>().GetById(stored.Id).Result.Notes.Note));
             tablet.Do("open Manage Lifts").Shows("item 1: Shelf");

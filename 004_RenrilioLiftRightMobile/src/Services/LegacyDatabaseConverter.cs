@@ -58,7 +58,7 @@ namespace Renrilio.LiftRight.Mobile.Services
 
         private void BeginConversion(string databasePath)
         {
-            var database = new SQLite.SQLiteConnection(databasePath);
+            using var database = new SQLite.SQLiteConnection(databasePath);
 
             // CreateTable makes the table only if it is missing, so an old database without it
             // yields no rows instead of an error.
@@ -164,9 +164,10 @@ namespace Renrilio.LiftRight.Mobile.Services
 
         private string ConvertDate(string currentDate)
         {
-            // The legacy date is epoch milliseconds as text. double.Parse throws on null or
-            // non-numeric text and uses the current culture.
-            TimeSpan time = TimeSpan.FromMilliseconds(double.Parse(currentDate));
+            // The legacy date is epoch milliseconds as text, read in the current culture. Null or
+            // non-numeric text gives no date, which the lift's next save fills in.
+            if (!double.TryParse(currentDate, out double milliseconds)) return null;
+            TimeSpan time = TimeSpan.FromMilliseconds(milliseconds);
             DateTime epoch = new DateTime(1970, 1, 1);
             // Example: "86400000" is one day after the epoch, giving 2 January 1970; dividing
             // ticks by 10000 converts them to milliseconds and back without changing the date.

@@ -15,7 +15,7 @@ namespace Renrilio.LiftRight.Mobile.Utility
         /// </summary>
         public string GetAppSetting(string resourcePath, string appSetting)
         {
-            Stream stream = GetManifestStream(resourcePath);
+            using Stream stream = GetManifestStream(resourcePath);
             if (stream == null)
             {
                 throw new FileNotFoundException("AppSettings.xml not found");

@@ -434,7 +434,9 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         {
             // The dialog explains only the origin index's band; the destination index is not used
             // here.
-            Application.Current.MainPage.DisplayAlert("Risk Level Information", SelectRiskLevelDialogMessage(Convert.ToDouble(_liftIndexOrigin)), "Ok");
+            // Cleared results leave an empty index, which reads as 0 as a missing one does.
+            double.TryParse(_liftIndexOrigin, out double liftIndexOrigin);
+            Application.Current.MainPage.DisplayAlert("Risk Level Information", SelectRiskLevelDialogMessage(liftIndexOrigin), "Ok");
         }
 
         /// <summary>
@@ -493,7 +495,8 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         /// <summary>
         /// Order matters here. The save prompt must run before ResetResults and ResetLiftInputs, or
         /// the save would use inputs that have already been cleared. A lift is saved only when
-        /// inputs changed and the user answers yes, and the reset and navigation happen either way.
+        /// inputs changed and the user answers yes; a save that then fails or is cancelled keeps
+        /// the lift on screen, and otherwise the reset and navigation follow.
         /// </summary>
         private async void ExecuteNewLiftCommandAsync()
         {
@@ -503,7 +506,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
 
                 if (newFieldWarningOption)
                 {
-                    await ExecuteSaveLiftCommandAsync();
+                    if (!await ExecuteSaveLiftCommandAsync()) return;
                 }
             }
             // true also clears the photo, since the next lift starts empty.
@@ -636,7 +639,8 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 // stored data in the same orientation.
                 LiftPhoto = ImageSource.FromStream(() => photo.GetStreamWithImageRotatedForExternalStorage());
                 var memoryStream = new MemoryStream();
-                await photo.GetStreamWithImageRotatedForExternalStorage().CopyToAsync(memoryStream);
+                using var rotatedStream = photo.GetStreamWithImageRotatedForExternalStorage();
+                await rotatedStream.CopyToAsync(memoryStream);
                 _photo.PhotoBytes = memoryStream.ToArray();
                 // Marks inputs as changed, so that starting a new lift offers to save the photo.
                 SetLiftPhotoChanged(true, _photo);
@@ -655,7 +659,8 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 {
                     LiftPhoto = ImageSource.FromStream(() => photo.GetStreamWithImageRotatedForExternalStorage());
                     var memoryStream = new MemoryStream();
-                    await photo.GetStreamWithImageRotatedForExternalStorage().CopyToAsync(memoryStream);
+                    using var rotatedStream = photo.GetStreamWithImageRotatedForExternalStorage();
+                    await rotatedStream.CopyToAsync(memoryStream);
                     _photo.PhotoBytes = memoryStream.ToArray();
                     SetLiftPhotoChanged(true, _photo);
                     return true;
@@ -844,10 +849,9 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
 
             if (_photo.PhotoBytes != null)
             {
-                var memoryStream = new MemoryStream(_photo.PhotoBytes);
-                // The one MemoryStream is returned for every read by the image source, so a second
-                // read starts at the stream's current position instead of the beginning.
-                LiftPhoto = ImageSource.FromStream(() => memoryStream);
+                var photoBytes = _photo.PhotoBytes;
+                // Each read by the image source gets a new stream from the start of the bytes.
+                LiftPhoto = ImageSource.FromStream(() => new MemoryStream(photoBytes));
             }
         }
 

@@ -239,7 +239,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
 
         /// <summary>
         /// Changed inputs are offered for saving first, under a name asked for when the lift has
-        /// none; then the form is cleared.
+        /// none; then the form is cleared, unless the name was cancelled.
         /// </summary>
         private async Task ExecuteNewLiftCommandAsync()
         {
@@ -258,15 +258,18 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                     LiftItem.Name = await new InputDialog().InputBox(Navigation);
                 }
 
-                if (LiftItem.Name != null)
+                // A cancelled name keeps the unsaved inputs on the form.
+                if (LiftItem.Name == null)
                 {
-                    if (string.IsNullOrEmpty(LiftItem.SavedDate))
-                    {
-                        new Utility.DateUtility().AttachDateToLift(LiftItem);
-                    }
-
-                    await _liftSaver.Save(LiftItem);
+                    return;
                 }
+
+                if (string.IsNullOrEmpty(LiftItem.SavedDate))
+                {
+                    new Utility.DateUtility().AttachDateToLift(LiftItem);
+                }
+
+                await _liftSaver.Save(LiftItem);
             }
 
             ResetLiftInputs();
