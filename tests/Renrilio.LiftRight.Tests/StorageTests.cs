@@ -62,7 +62,7 @@ namespace Renrilio.LiftRight.Tests
             Assert.Empty(await liftService.GetAll());
             Assert.Null(await new NotesService(unitOfWork).GetById(lift.Id));
             Assert.Null(await new PhotoService(unitOfWork).GetById(lift.Id));
-            await Assert.ThrowsAnyAsync<Exception>(() => deleter.Delete(lift));
+            Assert.False(await deleter.Delete(lift));
         }
     }
 }

@@ -26,22 +26,32 @@ namespace Renrilio.LiftRight.Repository.Repositories
             // Update or Remove.
             _context.ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
         }
+        /// <summary>
+        /// Any failure, including a missing id, is caught and reported as false.
+        /// </summary>
         public async Task<bool> RemoveLift(int id)
         {
-        // The four includes load the one-to-one dependents, so Remove marks them for deletion
-        // together with the lift.
-        var lift = await _entities.Include(c => c.Coupling).Include(n => n.Notes).Include(p => p.Photo).Include(d => d.Duration).SingleOrDefaultAsync(x => x.Id == id);
-            // Unlike the base Remove, a missing id throws here instead of returning false.
-            if (lift == null)
+            try
             {
-                throw new Exception();
-            }
+                // The four includes load the one-to-one dependents, so Remove marks them for
+                // deletion together with the lift.
+                var lift = await _entities.Include(c => c.Coupling).Include(n => n.Notes).Include(p => p.Photo).Include(d => d.Duration).SingleOrDefaultAsync(x => x.Id == id);
+                // As in the base Remove, a missing id throws and ends in the catch.
+                if (lift == null)
+                {
+                    throw new Exception();
+                }
 
-            // Entries left tracked by earlier adds and updates on this shared context would
-            // collide with the loaded lift.
-            DetachAllEntities();
-            _entities.Remove(lift);
-            return await _context.SaveChangesAsync() > 0;
+                // Entries left tracked by earlier adds and updates on this shared context would
+                // collide with the loaded lift.
+                DetachAllEntities();
+                _entities.Remove(lift);
+                return await _context.SaveChangesAsync() > 0;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
