@@ -46,10 +46,9 @@ namespace Renrilio.LiftRight.Business.Services
                 BackgroundColor = (Color)entryBackColor
             };
 
-            // This variable holds the "Ok" button. Clicking it finishes the task with the entered
-            // text.
-            var cancelButton = new Button { Text = "Ok", WidthRequest = 100, HeightRequest = 44 };
-            cancelButton.Clicked += async (s, e) =>
+            // Clicking Ok finishes the task with the entered text.
+            var okButton = new Button { Text = "Ok", WidthRequest = 100, HeightRequest = 44 };
+            okButton.Clicked += async (s, e) =>
                 {
                     var result = txtInput.Text;
                     // The result is set before the page is popped, so an awaiting caller may
@@ -57,10 +56,10 @@ namespace Renrilio.LiftRight.Business.Services
                     if (tcs.TrySetResult(result)) await navigation.PopModalAsync();
                 };
 
-            // This variable holds the "Cancel" button. It completes the task with null and then pops
-            // the page; a second click finds the task completed and does neither.
-            var okButton = new Button { Text = "Cancel", WidthRequest = 100, HeightRequest = 44 };
-            okButton.Clicked += async (s, e) =>
+            // Cancel completes the task with null and then pops the page; a second click finds the
+            // task completed and does neither.
+            var cancelButton = new Button { Text = "Cancel", WidthRequest = 100, HeightRequest = 44 };
+            cancelButton.Clicked += async (s, e) =>
                 {
                     if (tcs.TrySetResult(null)) await navigation.PopModalAsync();
                 };
@@ -69,8 +68,8 @@ namespace Renrilio.LiftRight.Business.Services
             {
                 Orientation = StackOrientation.Horizontal,
                 Children = {
-                    okButton,
-                    cancelButton
+                    cancelButton,
+                    okButton
                 }
             };
 
@@ -104,7 +103,7 @@ namespace Renrilio.LiftRight.Business.Services
 
             txtInput.Focus();
 
-            return tcs.Task; ;
+            return tcs.Task;
         }
     }
 }
