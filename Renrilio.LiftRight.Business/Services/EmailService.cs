@@ -41,7 +41,7 @@ namespace Renrilio.LiftRight.Business.Services
                 case Device.Android:
                 {
                     // attaching a .html file is the work around to how Xamarin.Essentials handles android email emails
-                    // In android, only plain text is supported by Xamarin.Essentails, but it will support attachments,
+                    // In android, only plain text is supported by Xamarin.Essentials, but it will support attachments,
                     // like a .html file
                     message.Body = "Attached to this email is a HTML file that contains the generated Lift report. You may " +
                                         "view it using any browser.";

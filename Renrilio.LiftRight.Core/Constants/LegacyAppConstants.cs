@@ -8,7 +8,7 @@ namespace Renrilio.LiftRight.Core.Constants
     {
         public const string LiftRightPrefsFile = "LiftRightPrefsFile";
         public const string MetricBooleanFlag = "MetricBooleanFlag";
-        public const string CrashyticsUserId = "crashlyticsUserId";
+        public const string CrashlyticsUserId = "crashlyticsUserId";
         public const string OriginalAppVersion = "original_app_version";
         public const string OriginalOsVersion = "original_os_version";
         /// <summary>

@@ -213,9 +213,9 @@ namespace Renrilio.LiftRight.Core.Resources {
             }
         }
 
-        public static string UnexpecetedEmailErrorMessage {
+        public static string UnexpectedEmailErrorMessage {
             get {
-                return ResourceManager.GetString("UnexpecetedEmailErrorMessage", resourceCulture);
+                return ResourceManager.GetString("UnexpectedEmailErrorMessage", resourceCulture);
             }
         }
 

@@ -541,7 +541,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
             }
             catch (Exception)
             {
-                DisplayAlertDialog(SystemMessages.UnexpectedEmailErrorTitle, SystemMessages.UnexpecetedEmailErrorMessage);
+                DisplayAlertDialog(SystemMessages.UnexpectedEmailErrorTitle, SystemMessages.UnexpectedEmailErrorMessage);
             }
         }
 
