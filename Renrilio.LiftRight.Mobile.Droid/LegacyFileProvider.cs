@@ -1,5 +1,4 @@
 using AndroidX.Core.Content;
-using AndroidX.Core.Content;
 using Android.App;
 using Android.Content.PM;
 
