@@ -13,7 +13,7 @@ namespace Renrilio.LiftRight.Mobile.Droid
         /// Opens through the application context, so no activity is needed. The caller owns the
         /// returned stream and must dispose it.
         /// </summary>
-        public Stream GetImageUri(string contentUri)
+        public Stream GetImageStream(string contentUri)
         {
             var nativeContentUri = Android.Net.Uri.Parse(contentUri);
             return Android.App.Application.Context.ContentResolver.OpenInputStream(nativeContentUri);

@@ -43,15 +43,15 @@ namespace Renrilio.LiftRight.Mobile
 		}
 		private void SetCorrectResourceDictionary()
 		{
-			ResourceDictionary mergedDictionaries = Application.Current.Resources;
+			ResourceDictionary appResources = Application.Current.Resources;
 			var fileName = Device.Idiom == TargetIdiom.Tablet ? "Views/Styles/TabletLiftRightStyles.xaml" : "Views/Styles/PhoneLiftRightStyles.xaml";
 
 			// Source can only be set from XAML, so the idiom's dictionary is loaded and merged last,
 			// where its styles win.
 			var idiomDictionary = new ResourceDictionary();
 			idiomDictionary.SetAndLoadSource(new System.Uri(fileName, System.UriKind.Relative), fileName, typeof(AppShell).Assembly, null);
-			mergedDictionaries.MergedDictionaries.Add(idiomDictionary);
-			Application.Current.Resources = mergedDictionaries;
+			appResources.MergedDictionaries.Add(idiomDictionary);
+			Application.Current.Resources = appResources;
 		}
 
 		private void ValidateDatabaseConversion()

@@ -11,7 +11,7 @@ namespace Renrilio.LiftRight.Business.Interfaces
     {
         double HorizontalMeasurement(double horizontalLocation);
         double VerticalMeasurement(double verticalLocation);
-        double VerticalDistance(double vOrigin, double verticalDestination);
+        double VerticalDistance(double verticalOrigin, double verticalDestination);
         double DistanceMeasurement(double distance);
         double RotationMeasurement(double rotationAngle);
         /// <summary>

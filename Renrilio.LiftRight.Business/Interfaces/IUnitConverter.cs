@@ -7,7 +7,7 @@ namespace Renrilio.LiftRight.Business.Interfaces
     /// </summary>
     public interface IUnitConverter
     {
-        LiftDto ConvertEnglishToMetric(LiftDto passedliftItem);
-        LiftDto ConvertMetricToEnglish(LiftDto passedliftItem);
+        LiftDto ConvertEnglishToMetric(LiftDto passedLiftItem);
+        LiftDto ConvertMetricToEnglish(LiftDto passedLiftItem);
     }
 }

@@ -50,7 +50,7 @@ namespace Renrilio.LiftRight.Business.Rules
                     {
                         // An empty value also fails the numeric check below, so the missing
                         // message is added first and is the one returned.
-                        AddFailureMessage(context, GetCorrectMissingMessaging(key));
+                        AddFailureMessage(context, GetCorrectMissingMessage(key));
                     }
 
                     // all entries are numeric
@@ -75,7 +75,7 @@ namespace Renrilio.LiftRight.Business.Rules
             }
         }
 
-        private string GetCorrectMissingMessaging(string key)
+        private string GetCorrectMissingMessage(string key)
         {
             switch (key)
             {

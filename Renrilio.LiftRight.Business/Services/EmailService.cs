@@ -49,9 +49,9 @@ namespace Renrilio.LiftRight.Business.Services
 
                     // A fixed file name in the cache is overwritten on every send, so the
                     // attachment always holds the latest report.
-                    var wrkDir = Path.Combine(FileSystem.CacheDirectory, "LiftEmail.html");
-                    File.WriteAllText(wrkDir, contentToSend);
-                    message.Attachments.Add(new EmailAttachment(wrkDir));
+                    var htmlFilePath = Path.Combine(FileSystem.CacheDirectory, "LiftEmail.html");
+                    File.WriteAllText(htmlFilePath, contentToSend);
+                    message.Attachments.Add(new EmailAttachment(htmlFilePath));
                     
                     break;
                 }
@@ -156,10 +156,10 @@ namespace Renrilio.LiftRight.Business.Services
             {
                 return;
             }
-            var wrkDir = Path.Combine(FileSystem.CacheDirectory, "EmailPhoto.png");
-            File.WriteAllBytes(wrkDir, lift.Photo.PhotoBytes);
+            var photoFilePath = Path.Combine(FileSystem.CacheDirectory, "EmailPhoto.png");
+            File.WriteAllBytes(photoFilePath, lift.Photo.PhotoBytes);
 
-            message.Attachments.Add(new EmailAttachment(wrkDir));
+            message.Attachments.Add(new EmailAttachment(photoFilePath));
         }
     }
 }

@@ -48,9 +48,9 @@ namespace Renrilio.LiftRight.Business.Services
             return Convert.ToDouble((1d - .0075d * Math.Abs(verticalLocation - 30)).ToString("##.00"));
         }
 
-        public double VerticalDistance(double vOrigin, double verticalDestination)
+        public double VerticalDistance(double verticalOrigin, double verticalDestination)
         {
-            return Math.Abs(verticalDestination - vOrigin);
+            return Math.Abs(verticalDestination - verticalOrigin);
         }
 
         public double DistanceMeasurement(double distance)

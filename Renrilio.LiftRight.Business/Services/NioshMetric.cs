@@ -44,9 +44,9 @@ namespace Renrilio.LiftRight.Business.Services
             return 1d - .003d * Math.Abs(verticalLocation - 75);
         }
 
-        public double VerticalDistance(double vOrigin, double verticalDestination)
+        public double VerticalDistance(double verticalOrigin, double verticalDestination)
         {
-            return Math.Abs(verticalDestination - vOrigin);
+            return Math.Abs(verticalDestination - verticalOrigin);
         }
 
         public double DistanceMeasurement(double distance)

@@ -9,27 +9,27 @@ namespace Renrilio.LiftRight.Business.Services
         /// Builds a new DTO holding only the five converted fields; rotation, rate and all other
         /// members keep their defaults, so copy them separately.
         /// </summary>
-        public LiftDto ConvertEnglishToMetric(LiftDto passedliftItem)
+        public LiftDto ConvertEnglishToMetric(LiftDto passedLiftItem)
         {
             return new LiftDto
             {
-                HorizontalOrigin = InchesToCentimeters(passedliftItem.HorizontalOrigin),
-                HorizontalDestination = InchesToCentimeters(passedliftItem.HorizontalDestination),
-                VerticalOrigin = InchesToCentimeters(passedliftItem.VerticalOrigin),
-                VerticalDestination = InchesToCentimeters(passedliftItem.VerticalDestination),
-                ObjectWeight = PoundsToKilograms(passedliftItem.ObjectWeight)
+                HorizontalOrigin = InchesToCentimeters(passedLiftItem.HorizontalOrigin),
+                HorizontalDestination = InchesToCentimeters(passedLiftItem.HorizontalDestination),
+                VerticalOrigin = InchesToCentimeters(passedLiftItem.VerticalOrigin),
+                VerticalDestination = InchesToCentimeters(passedLiftItem.VerticalDestination),
+                ObjectWeight = PoundsToKilograms(passedLiftItem.ObjectWeight)
             };
         }
 
-        public LiftDto ConvertMetricToEnglish(LiftDto passedliftItem)
+        public LiftDto ConvertMetricToEnglish(LiftDto passedLiftItem)
         {
             return new LiftDto
             {
-                HorizontalOrigin = CentimetersToInches(passedliftItem.HorizontalOrigin),
-                HorizontalDestination = CentimetersToInches(passedliftItem.HorizontalDestination),
-                VerticalOrigin = CentimetersToInches(passedliftItem.VerticalOrigin),
-                VerticalDestination = CentimetersToInches(passedliftItem.VerticalDestination),
-                ObjectWeight = KilogramsToPounds(passedliftItem.ObjectWeight)
+                HorizontalOrigin = CentimetersToInches(passedLiftItem.HorizontalOrigin),
+                HorizontalDestination = CentimetersToInches(passedLiftItem.HorizontalDestination),
+                VerticalOrigin = CentimetersToInches(passedLiftItem.VerticalOrigin),
+                VerticalDestination = CentimetersToInches(passedLiftItem.VerticalDestination),
+                ObjectWeight = KilogramsToPounds(passedLiftItem.ObjectWeight)
             };
         }
 

@@ -7,6 +7,6 @@ namespace Renrilio.LiftRight.Core.Interfaces
         /// <summary>
         /// Opens the content at the given URI as a stream.
         /// </summary>
-        Stream GetImageUri(string contentUri);
+        Stream GetImageStream(string contentUri);
     }
 }

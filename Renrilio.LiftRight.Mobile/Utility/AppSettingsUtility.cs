@@ -31,8 +31,7 @@ namespace Renrilio.LiftRight.Mobile.Utility
         /// </summary>
         private static Stream GetManifestStream(string resourcePath)
         {
-            Type type = typeof(App);
-            var assembly = type.GetTypeInfo().Assembly;
+            var assembly = typeof(App).GetTypeInfo().Assembly;
             return assembly.GetManifestResourceStream(resourcePath);
         }
 

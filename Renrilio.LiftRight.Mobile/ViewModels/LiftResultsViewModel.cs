@@ -46,7 +46,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         private string _notesDisplayLabel;
         private Color _liftIndexOriginColor;
         private Color _liftIndexDestinationColor;
-        private ImageSource _imageSource;
+        private ImageSource _liftPhoto;
         private NewLiftViewModel _newLiftViewModel;
         private TabletView _tabletView;
         private INavigation _navigation;
@@ -212,11 +212,11 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
 
         public ImageSource LiftPhoto
         {
-            get => _imageSource;
+            get => _liftPhoto;
 
             set
             {
-                _imageSource = value;
+                _liftPhoto = value;
                 OnPropertyChanged(nameof(LiftPhoto));
             }
         }
@@ -303,11 +303,9 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 // Only tablets subscribe, because there the results and the input form are on
                 // screen together. Nothing here unsubscribes, so the subscription lasts as long as
                 // MessagingCenter keeps this instance registered.
-                MessagingCenter.Subscribe<NewLiftViewModel, LiftTabletDto>(this, "Calculate", (sender, liftTabletDtoClass) =>
+                MessagingCenter.Subscribe<NewLiftViewModel, LiftTabletDto>(this, "Calculate", (sender, liftTabletDto) =>
                 {
-                    var args = new LiftTabletDto();
-                    args = liftTabletDtoClass;
-                    PopulateViewWithPassedInValues(args.LiftResultsDto, args.LiftDto);
+                    PopulateViewWithPassedInValues(liftTabletDto.LiftResultsDto, liftTabletDto.LiftDto);
                     SetResultColors();
                 });
 
@@ -392,19 +390,19 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
             switch (value)
             {
                 case var w when w <= 1.00:
-                    Application.Current.Resources.TryGetValue((ColorResourceNames.ResultVeryLowRisk), out var veryLowRiskColor);
+                    Application.Current.Resources.TryGetValue(ColorResourceNames.ResultVeryLowRisk, out var veryLowRiskColor);
                     return (Color?)veryLowRiskColor;
                 case var x when x >= 1.01 && x <= 1.5:
-                    Application.Current.Resources.TryGetValue((ColorResourceNames.ResultLowRisk), out var lowRiskColor);
+                    Application.Current.Resources.TryGetValue(ColorResourceNames.ResultLowRisk, out var lowRiskColor);
                     return (Color?)lowRiskColor;
                 case var y when y >= 1.51 && y <= 2.00:
-                    Application.Current.Resources.TryGetValue((ColorResourceNames.ResultModerateRisk), out var moderateRiskColor);
+                    Application.Current.Resources.TryGetValue(ColorResourceNames.ResultModerateRisk, out var moderateRiskColor);
                     return (Color?)moderateRiskColor;
                 case var z when z >= 2.01 && z <= 3.00:
-                    Application.Current.Resources.TryGetValue((ColorResourceNames.ResultHighRisk), out var highRiskColor);
+                    Application.Current.Resources.TryGetValue(ColorResourceNames.ResultHighRisk, out var highRiskColor);
                     return (Color?)highRiskColor;
                 case var z when z >= 3.01:
-                    Application.Current.Resources.TryGetValue((ColorResourceNames.ResultVeryHighRisk), out var veryHighRiskColor);
+                    Application.Current.Resources.TryGetValue(ColorResourceNames.ResultVeryHighRisk, out var veryHighRiskColor);
                     return (Color?)veryHighRiskColor;
                 default:
                     return null;
@@ -514,9 +512,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
             _newLiftViewModel.ResetLiftInputs();
             // The id -1 is passed to NewLiftPage as PassedInId through an absolute Shell route, so
             // the navigation stack is replaced instead of pushed.
-            var newLiftItem = new LiftDto { Id = -1 };
-            var passedValue = newLiftItem.Id;
-            await Shell.Current.GoToAsync($"///NewLiftPage?PassedInId={passedValue}");
+            await Shell.Current.GoToAsync("///NewLiftPage?PassedInId=-1");
         }
 
         private async Task<bool> DisplaySaveLiftPrompt()
@@ -693,17 +689,17 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 }
             }
 
-            string myInput;
+            string liftName;
             // A lift with no name asks the user for one. A null answer, meaning the dialog was
             // cancelled, skips the save below, while an empty answer is saved under a generated
             // name.
             if (string.IsNullOrWhiteSpace(_lift.Name))
             {
-                myInput = await _inputDialog.InputBox(_navigation);
+                liftName = await _inputDialog.InputBox(_navigation);
             }
             else
             {
-                myInput = _lift.Name;
+                liftName = _lift.Name;
             }
 
             // The date is only set once, so saving again keeps the first saved date.
@@ -712,9 +708,9 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 _dateUtility.AttachDateToLift(_lift);
             }
 
-            if (myInput != null)
+            if (liftName != null)
             {
-                await SaveLiftAsync(_lift, myInput);
+                await SaveLiftAsync(_lift, liftName);
                 if (Device.Idiom == TargetIdiom.Tablet)
                 {
                     _tabletView.TabletViewModel.Title = _lift.Name;
@@ -723,7 +719,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
                 }
                 else
                 {
-                    Title = myInput;
+                    Title = liftName;
                 }
                 await Application.Current.MainPage.DisplayAlert("Alert", "Lift " + _lift.Name + " is saved.", "ok");
 
@@ -877,18 +873,17 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         /// A new lift (id 0) with no name typed is called "Lift" plus the hash of the current time.
         /// A lift already saved keeps its name, even if a different one was entered.
         /// </summary>
-        private async Task SaveLiftAsync(LiftDto liftItem, string fileName)
+        private async Task SaveLiftAsync(LiftDto liftItem, string liftName)
         {
             if (liftItem.Id == 0)
             {
-                var myHash = DateTime.Now.GetHashCode();
-                if (!string.IsNullOrEmpty(fileName))
+                if (!string.IsNullOrEmpty(liftName))
                 {
-                    liftItem.Name = fileName;
+                    liftItem.Name = liftName;
                 }
                 else
                 {
-                    liftItem.Name = "Lift" + myHash;
+                    liftItem.Name = "Lift" + DateTime.Now.GetHashCode();
                 }
             }
 

@@ -24,42 +24,35 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         {
             Navigation = navigation;
         }
-        //methodto call by clicking on the listitem
+        // Method to call by clicking on the list item
         public  void ShowPageSelected(string itemSelected)
         {
             switch (itemSelected)
             {
                 case "Angle of Rotation":
-                    AngleMgPage pgAMg = new();
                     // PushAsync is not awaited, so this method returns before the page is shown
                     // and navigation errors are not caught here.
-                    Navigation.PushAsync(pgAMg);
+                    Navigation.PushAsync(new AngleMgPage());
                     
                     break;
                 case "Coupling":
-                    CouplingMgPage pgCMg = new();
-                    Navigation.PushAsync(pgCMg);
+                    Navigation.PushAsync(new CouplingMgPage());
                     
                     break;
                 case "Duration":
-                    DurationMgPage pgDMg = new();
-                    Navigation.PushAsync(pgDMg);
+                    Navigation.PushAsync(new DurationMgPage());
                     break;
                 case "Horizontal Location":
-                    HorizontalMgPage pgHLMg = new();
-                    Navigation.PushAsync(pgHLMg);
+                    Navigation.PushAsync(new HorizontalMgPage());
                     break;
                 case "Lifts Per Minute":
-                    LiftsMinMgPage pgLPMMg = new();
-                    Navigation.PushAsync(pgLPMMg);
+                    Navigation.PushAsync(new LiftsMinMgPage());
                     break;
                 case "Vertical Location":
-                    VerticalMgPage pgVLMg = new();
-                    Navigation.PushAsync(pgVLMg);
+                    Navigation.PushAsync(new VerticalMgPage());
                     break;
                 case "Object Weight":
-                    WeightMgPage pgOWMg = new();
-                    Navigation.PushAsync(pgOWMg);
+                    Navigation.PushAsync(new WeightMgPage());
                     break;
             }
                 

@@ -15,21 +15,20 @@ namespace Renrilio.LiftRight.Mobile.Views
         string _url = "https://www.insurer.example/mobileAppLinks.html?link=s8";
         public AboutRenrilioPage()
         {
-            var result = Connectivity.NetworkAccess;
+            var networkAccess = Connectivity.NetworkAccess;
 
             // This must run before WebView.Source is set, because it creates the WebView field
             // named in the XAML.
             InitializeComponent();
             
-            if (result != NetworkAccess.Internet)
+            if (networkAccess != NetworkAccess.Internet)
             {
                 // The alert is not awaited, so the page still sets the web source even without
                 // internet.
-                DisplayAlert("Internet Check", string.Format("Internet is not available. NetworkAccess = {0}", result), "OK");
+                DisplayAlert("Internet Check", string.Format("Internet is not available. NetworkAccess = {0}", networkAccess), "OK");
             }
 
-            var webViewSource = new UrlWebViewSource() { Url = _url };
-            WebView.Source = webViewSource;
+            WebView.Source = new UrlWebViewSource() { Url = _url };
         }
     }
 }

@@ -38,16 +38,15 @@ namespace Renrilio.LiftRight.Mobile.Views
                 return;
             }
 
-            var index = item.Id;
             if (item.Id > 0)
             {
-                ServiceLocator.Current.GetInstance<SavedPreferences>().SetCurrentLiftIdValue(index.ToString());
+                ServiceLocator.Current.GetInstance<SavedPreferences>().SetCurrentLiftIdValue(item.Id.ToString());
             }
 
             // The route always carries the id, including zero or negative ones; only positive ids
             // are stored as the current lift above, so a non-positive id opens the page without
             // changing the saved preference.
-            await Shell.Current.GoToAsync($"///{nameof(NewLiftPage)}?PassedInId={index}");
+            await Shell.Current.GoToAsync($"///{nameof(NewLiftPage)}?PassedInId={item.Id}");
 
             // Manually deselect item.
             LiftsListView.SelectedItem = null;
@@ -57,8 +56,7 @@ namespace Renrilio.LiftRight.Mobile.Views
         {
             // Passing -1 tells NewLiftPage to create a lift rather than load one; positive ids are
             // existing lifts.
-            var newIndex = new LiftDto { Id = -1 }.Id; // This should always be -1 for a new lift
-            await Shell.Current.GoToAsync($"///{nameof(NewLiftPage)}?PassedInId={newIndex}");
+            await Shell.Current.GoToAsync($"///{nameof(NewLiftPage)}?PassedInId=-1");
         }
 
         public void DeleteLiftClicked(object sender, EventArgs e)
