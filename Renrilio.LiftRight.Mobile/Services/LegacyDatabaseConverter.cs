@@ -141,7 +141,7 @@ namespace Renrilio.LiftRight.Mobile.Services
             {
                 // Any failure in resolving the loader or reading the stream yields an empty array
                 // instead of aborting the import.
-                var stream = CommonServiceLocator.ServiceLocator.Current.GetInstance<Core.Interfaces.IContentUriLoader>().GetImageUri(photoUrl);
+                var stream = CommonServiceLocator.ServiceLocator.Current.GetInstance<Core.Interfaces.IContentUriLoader>().GetImageStream(photoUrl);
                 if (stream != null)
                 {
                     using (var streamReader = new StreamReader(stream))
@@ -168,10 +168,11 @@ namespace Renrilio.LiftRight.Mobile.Services
             // non-numeric text gives no date, which the lift's next save fills in.
             if (!double.TryParse(currentDate, out double milliseconds)) return null;
             TimeSpan time = TimeSpan.FromMilliseconds(milliseconds);
-            DateTime epoch = new DateTime(1970, 1, 1);
+            DateTime epoch = DateTime.UnixEpoch;
             // Example: "86400000" is one day after the epoch, giving 2 January 1970; dividing
-            // ticks by 10000 converts them to milliseconds and back without changing the date.
-            long finalTime = (epoch.Ticks + time.Ticks) / 10000;
+            // ticks by TicksPerMillisecond converts them to milliseconds and back without changing
+            // the date.
+            long finalTime = (epoch.Ticks + time.Ticks) / TimeSpan.TicksPerMillisecond;
             DateTime result = new DateTime(TimeSpan.FromMilliseconds(finalTime).Ticks);
             // Formatted with the current culture's short date pattern, the same way DateUtility
             // formats new lifts.
