@@ -617,7 +617,7 @@ namespace Renrilio.LiftRight.Mobile.ViewModels
         {
             // This proceeds when either flag is true, so a device reporting take-photo support
             // continues even if no camera is reported available.
-            if (CrossMedia.Current.IsTakePhotoSupported || CrossMedia.Current.IsCameraAvailable == true)
+            if (CrossMedia.Current.IsTakePhotoSupported || CrossMedia.Current.IsCameraAvailable)
             {
                 var photo = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
                 {
